@@ -1,0 +1,8 @@
+using System;
+
+
+[System.Serializable]
+public class Facebook
+{
+	public bool Connected;
+}

@@ -1,0 +1,8 @@
+using System;
+
+
+[System.Serializable]
+public class Level
+{
+	public int StarScore;
+}

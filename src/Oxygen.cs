@@ -1,0 +1,8 @@
+using System;
+
+
+[System.Serializable]
+public class Oxygen
+{
+	public int OxygenTime;
+}

@@ -1,0 +1,9 @@
+using System;
+
+
+[System.Serializable]
+public class Score
+{
+	public int Grade;
+	public int BestAltitude;
+}
