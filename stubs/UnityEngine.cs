@@ -48,7 +48,7 @@ namespace UnityEngine
 		private bool Call(string methodName)
 		{
 			bool found = false;
-			foreach (MonoBehaviour script in scripts.ToArray())
+			foreach (MonoBehaviour script in scripts)
 			{
 				MethodInfo method = script.GetType().GetMethod(methodName,
 					BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
