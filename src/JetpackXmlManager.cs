@@ -67,10 +67,9 @@ public class JetpackXmlManager : MonoBehaviour
 			
 			if (Application.platform == RuntimePlatform.IPhonePlayer)
 			{
-				FileStream file = 
-					new FileStream (Directory + FileExt, FileMode.Open, FileAccess.Read, FileShare.None);
-				JetpackDB = Binary.Deserialize (file) as SavedItems;
-				file.Close ();
+				using (FileStream file = 
+					new FileStream (Directory + FileExt, FileMode.Open, FileAccess.Read, FileShare.None))
+					JetpackDB = Binary.Deserialize (file) as SavedItems;
 			}
 			else
 			if (Application.platform == RuntimePlatform.Android)
@@ -89,10 +88,9 @@ public class JetpackXmlManager : MonoBehaviour
 			else
 			if (Application.platform == RuntimePlatform.WindowsPlayer)
 			{
-				FileStream file = 
-					new FileStream (Directory + FileExt, FileMode.Open, FileAccess.Read, FileShare.None);
-				JetpackDB = Binary.Deserialize (file) as SavedItems;
-				file.Close ();
+				using (FileStream file = 
+					new FileStream (Directory + FileExt, FileMode.Open, FileAccess.Read, FileShare.None))
+					JetpackDB = Binary.Deserialize (file) as SavedItems;
 			}
 		}
 			

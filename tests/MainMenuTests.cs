@@ -90,15 +90,20 @@ public class MainMenuTests : IDisposable
 		Assert.False(level.LanguageManager.activeSelf);
 	}
 
-	[Fact]
-	public void ASaveHoldingAForeignTypeIsRefused()
+	// The second save is written where the first was refused, so the refused file must be closed.
+	[Theory]
+	[InlineData(RuntimePlatform.Android, "Jetpacks.Drameza")]
+	[InlineData(RuntimePlatform.IPhonePlayer, "Jetpacks.Drameza")]
+	[InlineData(RuntimePlatform.WindowsPlayer, "StreamingAssets/Jetpacks.Drameza")]
+	public void ASaveHoldingAForeignTypeIsRefusedAndLeftClosed(RuntimePlatform platform, string name)
 	{
+		Directory.CreateDirectory(Path.Combine(folder, "StreamingAssets"));
 		foreach (object foreign in new object[] { new Oxygen(), new List<Oxygen> { new Oxygen() } })
 		{
-			using (FileStream file = File.Create(Path.Combine(folder, "Jetpacks.Drameza")))
+			using (FileStream file = File.Create(Path.Combine(folder, name)))
 				new BinaryFormatter().Serialize(file, foreign);
 
-			Assert.Throws<SerializationException>(() => MainMenuScene.Load(folder));
+			Assert.Throws<SerializationException>(() => MainMenuScene.Load(folder, platform));
 		}
 	}
 
