@@ -28,7 +28,7 @@ public class JetpackXmlManager : MonoBehaviour
 	}
 	virtual public void Awake()
 	{
-		Screen.sleepTimeout = SleepTimeout.NeverSleep;;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		// "Jetpacks" is the file name stem, not a folder. On Android the path becomes
 		// persistentDataPath + "/Jetpacks.Drameza".
