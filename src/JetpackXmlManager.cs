@@ -74,13 +74,10 @@ public class JetpackXmlManager : MonoBehaviour
 			else
 			if (Application.platform == RuntimePlatform.Android)
 			{
-				WWW www = null;
-				MemoryStream mem = null;
-				
-				www = new WWW ("file://" + Directory + FileExt);
+				WWW www = new WWW ("file://" + Directory + FileExt);
 				
 				while (!www.isDone) { }
-				mem = new MemoryStream(www.bytes);
+				MemoryStream mem = new MemoryStream(www.bytes);
 				                       
 				JetpackDB = Binary.Deserialize(mem) as SavedItems;
 				mem.Close ();	
